@@ -1,0 +1,146 @@
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Model.Entities;
+using System;
+
+namespace Reports
+{
+    public class PdfReportHeader
+    {
+        private Font standarBoldFont;
+        private Font standarFont;
+        public FacturaElectronica Factura { get; set; }
+
+        public PdfReportHeader(Font standarBoldFont, Font standarFont)
+        {
+            this.standarBoldFont = standarBoldFont;
+            this.standarFont = standarFont;
+        }
+
+        public PdfPTable createHeader(byte[] imagenBytes, PdfWriter writer, Document document)
+        {
+            PdfPTable tableHeader = new PdfPTable(3);
+            tableHeader.TotalWidth = 516F;
+            tableHeader.LockedWidth = true;
+            tableHeader.SetWidths(new float[] { 5F, 7F, 9F });
+            tableHeader.AddCell(getCellImage(imagenBytes));
+            tableHeader.AddCell(getCellWrapper(tableDatosEmisor(), 1));
+            tableHeader.AddCell(getCellWrapper(tableCsdEmisor(), 1));
+
+            tableHeader.TotalWidth = document.PageSize.Width - 80;
+            tableHeader.WidthPercentage = 70;
+            tableHeader.WriteSelectedRows(0, -1, 40, document.PageSize.Height - 20, writer.DirectContent);
+
+            return tableHeader;
+        }
+
+        private PdfPTable tableCsdEmisor()
+        {
+            PdfPTable tableDatosEmisor = new PdfPTable(2);
+            tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Clave: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Clave ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Número consecutivo:", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.NumeroConsecutivo ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Fecha de emisión:", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.FechaEmision.ToShortDateString(), 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Tipo de documento:", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent("Factura Electrónica", 1, 2));
+
+            return tableDatosEmisor;
+        }
+
+        private PdfPTable tableDatosEmisor()
+        {
+            PdfPTable tableDatosEmisor = new PdfPTable(2);
+            tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Nombre: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Nombre ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Número de cédula jurídica: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Identificacion?.Numero ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Código de provincia: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Ubicacion?.Provincia.ToString() ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Código Cantón: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Ubicacion?.Canton.ToString() ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Otras Señas: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Ubicacion?.OtrasSenas ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Teléfono: ", 1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Telefono?.CodigoPais + Factura?.Emisor?.Telefono?.NumTelefono.ToString() ?? "", 1, 2));
+
+            tableDatosEmisor.AddCell(getCellBoldTitle("Correo electrónico: ",1));
+            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.CorreoElectronico ?? "", 1, 2));
+
+            return tableDatosEmisor;
+        }
+        private PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = 0)
+        {
+            standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.BOLD, BaseColor.BLACK);
+            PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));
+            cell.HorizontalAlignment = horizontalAignment;
+            cell.VerticalAlignment = PdfPCell.ALIGN_TOP;
+            cell.Border = PdfPCell.TOP_BORDER;
+            cell.PaddingBottom = 3;
+            cell.Colspan = colspan;
+
+            return cell;
+        }
+
+        private PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = 0)
+        {
+            standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.NORMAL, BaseColor.BLACK);
+            PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));
+            cell.HorizontalAlignment = horizontalAignment;
+            cell.VerticalAlignment = PdfPCell.ALIGN_TOP;
+            cell.Border = PdfPCell.TOP_BORDER;
+            cell.PaddingBottom = 3;
+            cell.Colspan = colspan;
+
+            return cell;
+        }
+
+        private PdfPCell getCellWrapper(PdfPTable table, int colspan = 1)
+        {
+            PdfPCell cell = new PdfPCell(table);
+            cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+            cell.VerticalAlignment = PdfPCell.ALIGN_TOP;
+            cell.Border = PdfPCell.NO_BORDER;
+            cell.PaddingBottom = 3;
+            cell.Colspan = colspan;
+
+            return cell;
+        }
+
+        private PdfPCell getCellImage(byte[] bytes)
+        {
+            PdfPCell cell = new PdfPCell();
+            try
+            {
+                
+                Image image = Image.GetInstance(bytes);
+                image.ScaleAbsolute(90f, 90f);
+                cell = new PdfPCell(new PdfPCell(image, false));
+                cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
+                cell.VerticalAlignment = PdfPCell.ALIGN_TOP;
+                cell.Colspan = 1;
+                cell.Border = PdfPCell.NO_BORDER;
+                cell.PaddingBottom = 3;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("ex: " + ex);
+            }
+
+            return cell;
+        }
+    }
+}
