@@ -34,7 +34,7 @@ namespace Reports
             return tableHeader;
         }
 
-        private PdfPTable tableCsdEmisor()
+        protected virtual PdfPTable tableCsdEmisor()
         {
             PdfPTable tableDatosEmisor = new PdfPTable(2);
             tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
@@ -54,7 +54,7 @@ namespace Reports
             return tableDatosEmisor;
         }
 
-        private PdfPTable tableDatosEmisor()
+        protected virtual PdfPTable tableDatosEmisor()
         {
             PdfPTable tableDatosEmisor = new PdfPTable(2);
             tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
@@ -82,7 +82,7 @@ namespace Reports
 
             return tableDatosEmisor;
         }
-        private PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = 0)
+        protected PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = 0)
         {
             standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.BOLD, BaseColor.BLACK);
             PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));
@@ -95,7 +95,7 @@ namespace Reports
             return cell;
         }
 
-        private PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = 0)
+        protected PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = 0)
         {
             standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.NORMAL, BaseColor.BLACK);
             PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));
@@ -120,7 +120,7 @@ namespace Reports
             return cell;
         }
 
-        private PdfPCell getCellImage(byte[] bytes)
+        internal static PdfPCell getCellImage(byte[] bytes)
         {
             PdfPCell cell = new PdfPCell();
             try

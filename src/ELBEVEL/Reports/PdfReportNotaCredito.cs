@@ -12,6 +12,7 @@ namespace Reports
 
         private Document doc;
         private PdfWriter writer;
+        private FileStream file;
         private Font standarBoldFont, standarRedBoldFont, standarWhiteBoldFont, standarFont, smallFont, standarGrayFont, titleFontGray;
         public NotaCreditoElectronica NotaCredito { get; set; }
         public NotaCreditoElectronicaEmisor EmpresaEmisor { get; set; }
@@ -20,7 +21,7 @@ namespace Reports
         public PdfReportNotaCredito(string fileName, bool isPreview = false)
         {
             this.isPreview = isPreview;
-            FileStream file = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            file = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
             doc = new Document();
             writer = PdfWriter.GetInstance(doc, file);
         }
@@ -43,7 +44,9 @@ namespace Reports
 
                 //Put empty element to keep space for PdfEventReport
                 PdfPTable table = new PdfPTable(3);
-                doc.Add(table.AddCell(new PdfPCell(new Phrase("", new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)))));
+                PdfPCell cellVacia = new PdfPCell(new Phrase("", new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
+                table.AddCell(cellVacia);
+                doc.Add(cellVacia);
 
                 List<PdfPTable> resultTables = elements.createElements();
                 foreach (PdfPTable t in resultTables)
@@ -55,6 +58,7 @@ namespace Reports
                     setWaterMark(waterMarkText);
                 }
                 doc.Close();
+                file.Close();
             }
             catch (Exception ex)
             {
