@@ -10,6 +10,8 @@ namespace Reports
         private Font standarBoldFont;
         private Font standarFont;
         public FacturaElectronica Factura { get; set; }
+        protected virtual ComprobanteElectronico Comprobante => Factura;
+        protected virtual string TipoDocumento => "Factura Electrónica";
 
         public PdfReportHeader(Font standarBoldFont, Font standarFont)
         {
@@ -34,55 +36,55 @@ namespace Reports
             return tableHeader;
         }
 
-        protected virtual PdfPTable tableCsdEmisor()
+        private PdfPTable tableCsdEmisor()
         {
             PdfPTable tableDatosEmisor = new PdfPTable(2);
             tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Clave: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Clave ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Clave ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Número consecutivo:", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.NumeroConsecutivo ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.NumeroConsecutivo ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Fecha de emisión:", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.FechaEmision.ToShortDateString(), 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.FechaEmision.ToShortDateString(), 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Tipo de documento:", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent("Factura Electrónica", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(TipoDocumento, 1, 2));
 
             return tableDatosEmisor;
         }
 
-        protected virtual PdfPTable tableDatosEmisor()
+        private PdfPTable tableDatosEmisor()
         {
             PdfPTable tableDatosEmisor = new PdfPTable(2);
             tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Nombre: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Nombre ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Nombre ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Número de cédula jurídica: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Identificacion?.Numero ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Identificacion?.Numero ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Código de provincia: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Ubicacion?.Provincia.ToString() ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.Provincia.ToString() ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Código Cantón: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Ubicacion?.Canton.ToString() ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.Canton.ToString() ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Otras Señas: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Ubicacion?.OtrasSenas ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.OtrasSenas ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Teléfono: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.Telefono?.CodigoPais + Factura?.Emisor?.Telefono?.NumTelefono.ToString() ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Telefono?.CodigoPais + Comprobante?.Emisor?.Telefono?.NumTelefono.ToString() ?? "", 1, 2));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Correo electrónico: ",1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Factura?.Emisor?.CorreoElectronico ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.CorreoElectronico ?? "", 1, 2));
 
             return tableDatosEmisor;
         }
-        protected PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = 0)
+        private PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = 0)
         {
             standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.BOLD, BaseColor.BLACK);
             PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));
@@ -95,7 +97,7 @@ namespace Reports
             return cell;
         }
 
-        protected PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = 0)
+        private PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = 0)
         {
             standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.NORMAL, BaseColor.BLACK);
             PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));

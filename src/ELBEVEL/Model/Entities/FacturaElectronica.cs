@@ -1,12 +1,6 @@
-using System;
-
 namespace Model.Entities
 {
-    public class FacturaElectronica
+    public class FacturaElectronica : ComprobanteElectronico
     {
-        public string Clave { get; set; }
-        public string NumeroConsecutivo { get; set; }
-        public DateTime FechaEmision { get; set; }
-        public NotaCreditoElectronicaEmisor Emisor { get; set; }
     }
 }

@@ -1,13 +1,7 @@
-using System;
-
 namespace Model.Entities
 {
-    public class NotaCreditoElectronica
+    public class NotaCreditoElectronica : ComprobanteElectronico
     {
-        public string Clave { get; set; }
-        public string NumeroConsecutivo { get; set; }
-        public DateTime FechaEmision { get; set; }
-        public NotaCreditoElectronicaEmisor Emisor { get; set; }
         public NotaCreditoElectronicaDetalleServicioLineaDetalle[] DetalleServicio { get; set; }
         public NotaCreditoElectronicaResumenFactura ResumenFactura { get; set; }
         public NotaCreditoElectronicaNormativa Normativa { get; set; }
