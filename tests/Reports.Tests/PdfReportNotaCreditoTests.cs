@@ -65,9 +65,9 @@ namespace Reports.Tests
         [InlineData(false)]
         public void LaMarcaDeAguaSoloApareceEnLaVistaPrevia(bool isPreview)
         {
-            using PdfDocument pdf = crear(nota(2), new Imagen { Source = logo }, isPreview, "BORRADOR");
+            using PdfDocument pdf = crear(nota(80), new Imagen { Source = logo }, isPreview, "BORRADOR");
 
-            Assert.Equal(isPreview, pdf.GetPage(1).Text.Contains("BORRADOR"));
+            Assert.All(pdf.GetPages(), pagina => Assert.Equal(isPreview, pagina.Text.Contains("BORRADOR")));
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace Reports
                 PdfReportFooter footerobj = new PdfReportFooter(standarBoldFont, standarFont, standarGrayFont, titleFontGray);
                 PdfReportNotaCreditoElements elements = new PdfReportNotaCreditoElements(standarFont, standarBoldFont, standarWhiteBoldFont);
                 elements.NotaCredito = this.NotaCredito;
-                writer.PageEvent = new PdfEventReportNotaCredito(header, footerobj, logoEmpresa.Source, logoGalteto.Source);
+                writer.PageEvent = new PdfEventReportNotaCredito(header, footerobj, logoEmpresa.Source, logoGalteto.Source, isPreview ? () => setWaterMark(waterMarkText) : null);
 
                 doc.Open();
 
@@ -52,10 +52,6 @@ namespace Reports
                 foreach (PdfPTable t in resultTables)
                 {
                     doc.Add(t);
-                }
-                if (isPreview)
-                {
-                    setWaterMark(waterMarkText);
                 }
                 doc.Close();
                 file.Close();
