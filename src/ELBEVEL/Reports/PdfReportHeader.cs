@@ -42,16 +42,16 @@ namespace Reports
             tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Clave: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Clave ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Clave ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Número consecutivo:", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.NumeroConsecutivo ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.NumeroConsecutivo ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Fecha de emisión:", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.FechaEmision.ToShortDateString(), 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.FechaEmision.ToShortDateString(), 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Tipo de documento:", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(TipoDocumento, 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(TipoDocumento, 1, PdfPCell.ALIGN_RIGHT));
 
             return tableDatosEmisor;
         }
@@ -62,29 +62,29 @@ namespace Reports
             tableDatosEmisor.SetWidths(new float[] { 8F, 14F });
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Nombre: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Nombre ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Nombre ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Número de cédula jurídica: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Identificacion?.Numero ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Identificacion?.Numero ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Código de provincia: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.Provincia.ToString() ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.Provincia.ToString() ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Código Cantón: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.Canton.ToString() ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.Canton.ToString() ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Otras Señas: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.OtrasSenas ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Ubicacion?.OtrasSenas ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Teléfono: ", 1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Telefono?.CodigoPais + Comprobante?.Emisor?.Telefono?.NumTelefono.ToString() ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.Telefono?.CodigoPais + Comprobante?.Emisor?.Telefono?.NumTelefono.ToString() ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             tableDatosEmisor.AddCell(getCellBoldTitle("Correo electrónico: ",1));
-            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.CorreoElectronico ?? "", 1, 2));
+            tableDatosEmisor.AddCell(getCellBoldContent(Comprobante?.Emisor?.CorreoElectronico ?? "", 1, PdfPCell.ALIGN_RIGHT));
 
             return tableDatosEmisor;
         }
-        private PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = 0)
+        private PdfPCell getCellBoldTitle(string textCell, int colspan = 1, int horizontalAignment = PdfPCell.ALIGN_LEFT)
         {
             standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.BOLD, BaseColor.BLACK);
             PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));
@@ -97,7 +97,7 @@ namespace Reports
             return cell;
         }
 
-        private PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = 0)
+        private PdfPCell getCellBoldContent(string textCell, int colspan = 1, int horizontalAignment = PdfPCell.ALIGN_LEFT)
         {
             standarBoldFont = new Font(Font.FontFamily.HELVETICA, 7, Font.NORMAL, BaseColor.BLACK);
             PdfPCell cell = new PdfPCell(new Phrase(textCell, standarBoldFont));

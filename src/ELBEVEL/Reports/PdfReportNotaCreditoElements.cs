@@ -70,7 +70,7 @@ namespace Reports
 
             PdfPTable infoFactura = new PdfPTable(6);
             infoFactura.WidthPercentage = 100;
-            infoFactura.HorizontalAlignment = 1;
+            infoFactura.HorizontalAlignment = Element.ALIGN_CENTER;
             float[] withsEncabezado = new float[] { 2F, 2F, 3F, 6F, 3F, 3F };
             infoFactura.SetWidths(withsEncabezado);
             infoFactura.WidthPercentage = 100;
